@@ -14,13 +14,12 @@ public static class Host
 		while ((line = Console.ReadLine()) != null) Do(line);
 	}
 
-	/// <summary>Loads a scene of the build and runs its first frames, so that its Start calls have run.</summary>
+	/// <summary>Loads a scene of the build and runs its first frame.</summary>
 	public static void Load(string scene)
 	{
 		Application.scenesInBuild = new[] { "startMenu", "LevelSelection", "loading", "GamePlay" };
 		Application.buildScene = Scenes.Build;
 		Application.LoadLevel(scene);
-		Application.RunFrames(0);
 		Application.RunFrames(0);
 	}
 

@@ -52,6 +52,7 @@ static class Scenes
 	{
 		var sounds = Obj("GameSounds");
 		sounds.AddComponent<AudioSource>();
+		sounds.AddComponent<GameSounds>().ButtonClickSound = new AudioClip { name = "Click" };
 		var blackOut = Obj("BlackOut", null, false);
 		var mainMenu = Obj("MainMenu");
 		var spin = Obj("LoadingSpin", null, false);
@@ -174,7 +175,14 @@ static class Scenes
 		game.levelCompleteMenu = Obj("LevelCompleteMenu");
 		game.levelCompleteSound = new AudioClip { name = "LevelComplete" };
 		game.levelFailSound = new AudioClip { name = "LevelFail" };
-		controller.AddComponent<PlayerPositionManager>();
+		var positions = controller.AddComponent<PlayerPositionManager>();
+		positions.levels = new LevelInfoRickShaw[10];
+		for (int i = 0; i < positions.levels.Length; i++)
+		{
+			var start = Obj("Level" + (i + 1) + "Start");
+			start.transform.position = At(-10 * (i + 1), 0);
+			positions.levels[i] = new LevelInfoRickShaw { RickShawPosition = start.transform };
+		}
 
 		// The materials, and one object for each array, are named after the fields they fill.
 		var env = Obj("EnviormentSetting").AddComponent<EnviormentSetting>();

@@ -150,7 +150,7 @@ public class BusSelection : MonoBehaviour {
 
 	public void PurchaseHandler(int num)
 	{
-		// totalCoins is the value read in OnEnable.
+		totalCoins = PlayerPrefs.GetInt("TotalCoins");
 		if (totalCoins >= Vehicles [num].GetComponent<VehicleLockController> ().price) {
 			AreYouSureDialog.SetActive(true);
 		} else {

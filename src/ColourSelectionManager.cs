@@ -43,8 +43,6 @@ public class ColourSelectionManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// The coin total is read once here. Later changes to PlayerPrefs are not seen by
-		// PurchaseHandler.
 		totalCoins = PlayerPrefs.GetInt ("TotalCoins");
 	}
 
@@ -98,6 +96,7 @@ public class ColourSelectionManager : MonoBehaviour {
 	{
 		
 		//num parameter is the color number, the index in the color button array
+		totalCoins = PlayerPrefs.GetInt ("TotalCoins");
 		if (totalCoins >= ColorButtons [num].GetComponent<VehicleLockController> ().price) { //If you have enough coins the confirmation dialog will pop up
 			DescText.text = "购买这个需要花费" + ColorButtons [num].GetComponent<VehicleLockController> ().price + "，确定吗?";
 			AreYouSureDialog.SetActive (true);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Calls GameOver on gp three seconds after touching an object tagged "GroundCollider".
+/// Fails the level through levelFailed on gp three seconds after touching an object tagged "GroundCollider".
 /// </summary>
 public class GroundCollider : MonoBehaviour
 {
@@ -26,6 +26,6 @@ public class GroundCollider : MonoBehaviour
     }
     void GameOver()
     {
-        gp.SendMessage("GameOver");
+        gp.SendMessage("levelFailed");
     }
 }

@@ -10,9 +10,6 @@ public class JeepAssetsManager : MonoBehaviour {
     public int AssetNum;
     public int SelectedAsset;
 
-   /// <summary>
-   /// Read once in Start; the affordability check in PurchaseHandler uses this cached value.
-   /// </summary>
    int  totalCoins;
 
     public BusSelection selectedVehicle;
@@ -45,6 +42,7 @@ public class JeepAssetsManager : MonoBehaviour {
       
        
         AssetAssignment(SelectedAsset);
+        selectedVehicle.TotalCoins.text = PlayerPrefs.GetInt("TotalCoins").ToString();
         DiaLog.SetActive(false);
 
      
@@ -96,6 +94,7 @@ public class JeepAssetsManager : MonoBehaviour {
 
     public void PurchaseHandler(int num)
     {
+        totalCoins = PlayerPrefs.GetInt("TotalCoins");
         // Having exactly the price counts as enough.
         if(totalCoins >= JeepAssetsBtn[num].GetComponent<VehicleLockController>().price)
         {
@@ -149,5 +148,6 @@ public class JeepAssetsManager : MonoBehaviour {
         {
             PlayerPrefs.SetInt(selectedVehicle.vehicleIndex + "AssetNum", 3);
         }
+        AssetShow(Cnum);
     }
 }

@@ -187,10 +187,15 @@ namespace UnityEngine
 			return false;
 		}
 
-		/// <summary>The stand-in's own, for the host: runs frames of 1/64 s for this long, at least one.</summary>
+		/// <summary>
+		/// The stand-in's own, for the host: runs frames of 1/64 s for this long, at least one, and one
+		/// more after a frame that ends in a scene load, so that the new scene has started.
+		/// </summary>
 		public static void RunFrames(float seconds)
 		{
-			for (int i = Math.Max(1, (int)Math.Ceiling(seconds / Engine.frame)); i > 0; i--) Engine.Frame();
+			bool loaded = false;
+			for (int i = Math.Max(1, (int)Math.Ceiling(seconds / Engine.frame)); i > 0; i--) loaded = Engine.Frame();
+			while (loaded) loaded = Engine.Frame();
 		}
 
 		internal static void Load(string name)
@@ -283,7 +288,8 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Frame()
+		/// <returns>Whether the frame ended in a scene load.</returns>
+		internal static bool Frame()
 		{
 			frameCount++;
 			Time.time += Time.deltaTime;
@@ -306,7 +312,9 @@ namespace UnityEngine
 				Call(timed.owner, timed.method);
 			}
 			loading?.Advance();
-			if (pending != null) Load();
+			if (pending == null) return false;
+			Load();
+			return true;
 		}
 
 		/// <summary>The old scene's objects, invokes and coroutines go; the host builds the new one.</summary>
