@@ -19,6 +19,7 @@ static class Game
 		PlayerPrefs.DeleteAll();
 		foreach (var pair in saved) PlayerPrefs.SetInt(pair.Split('=')[0], int.Parse(pair.Split('=')[1]));
 		Time.timeScale = 1;
+		PlayerPositionManager.currentLevel = 0;
 		System.Console.SetError(errors = new StringWriter());
 		Host.Load(scene);
 	}
