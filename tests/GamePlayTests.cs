@@ -31,11 +31,12 @@ public class GamePlayTests
 		string[][] shows = { new[] { "TractorTralliIcon", "TractorTralliMan", "TractorTralliFuel" }, new[] { "HarvestIcon", "HarvestMan", "ThresherFuel" }, new[] { "TractorIcon", "TractorMan", "TractorFuel" } };
 		for (int i = 0; i < vehicles.Length; i++)
 		{
+			string near = "move Farmer " + (20 * (i + 1) - 5) + " 0 0";
+			Do(near, "wait 1");
+			Assert.True(Shown("SelectButton"));
 			Do("move Farmer 0 0 0", "wait 1");
 			Assert.False(Shown("SelectButton"));
-			Do("move Farmer " + (20 * (i + 1) - 5) + " 0 0", "wait 1");
-			Assert.True(Shown("SelectButton"));
-			Do("Farmer.VehicleSelection");
+			Do(near, "wait 1", "Farmer.VehicleSelection");
 			Assert.True(Shown("Maincamera") && Shown("DriveController") && !Shown("Farmer") && !Shown("JoyStick"));
 			for (int j = 0; j < vehicles.Length; j++)
 				foreach (var part in shows[j]) Assert.Equal(i == j, Shown(part));

@@ -112,7 +112,7 @@ public class GarageTests
 		Do("JeepAssetsManager.ChangeVehicle 2");
 		Assert.True(Shown("AccessoryNoCoinsDialog") && !Shown("AccessoryDialog"));
 		Assert.Equal(200, Coins);
-		Do("JeepAssetsManager.ToggleOnOFF 2");
+		Do("JeepAssetsManager.ToggleOnOFF 0", "JeepAssetsManager.ToggleOnOFF 2");
 		Assert.Equal(new[] { false, false, true }, Toggles());
 		Do("JeepAssetsManager.NoClicked");
 		Assert.Equal(new[] { false, false, false }, Toggles());
