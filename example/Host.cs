@@ -29,16 +29,16 @@ public static class Host
 	public static void Do(string line)
 	{
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 0) { }
-		else if (words[0] == "wait") Application.RunFrames(float.Parse(words[1]));
-		else if (words[0] == "move") Find(words[1]).transform.position = new Vector3(float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4]));
-		else if (words[0] == "collide") Find(words[1]).SendMessage("OnCollisionEnter", new Collision { gameObject = Find(words[2]) });
-		else if (words[0] == "show")
+		string verb = words.Length > 0 ? words[0] : "";
+		if (verb == "wait") Application.RunFrames(float.Parse(words[1]));
+		else if (verb == "move") Find(words[1]).transform.position = new Vector3(float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4]));
+		else if (verb == "collide") Find(words[1]).SendMessage("OnCollisionEnter", new Collision { gameObject = Find(words[2]) });
+		else if (verb == "show")
 		{
 			foreach (var g in Resources.FindObjectsOfTypeAll<GameObject>())
 				if (g.transform.parent == null) Show(g.transform, "");
 		}
-		else Click(words[0].Split('.'), line.Substring(words[0].Length).Trim());
+		else if (verb != "") Click(verb.Split('.'), line.Substring(line.IndexOf(verb) + verb.Length).Trim());
 		Application.RunFrames(0);
 	}
 

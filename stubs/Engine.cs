@@ -305,8 +305,12 @@ namespace UnityEngine
 				if (routine.owner.gameObject.activeInHierarchy && routine.Ready()) routine.Step();
 			foreach (var timed in invokes.ToArray())
 			{
-				if (!timed.owner.gameObject) invokes.Remove(timed);
-				if (!timed.owner.gameObject || timed.due > Time.time) continue;
+				if (!timed.owner.gameObject)
+				{
+					invokes.Remove(timed);
+					continue;
+				}
+				if (timed.due > Time.time) continue;
 				if (timed.repeat > 0) timed.due += timed.repeat;
 				else invokes.Remove(timed);
 				Call(timed.owner, timed.method);
