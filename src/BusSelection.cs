@@ -36,7 +36,7 @@ public class BusSelection : MonoBehaviour {
 
 	void OnEnable(){
 
-		levelSelection.gameObject.SetActive (false);
+		levelSelection.SetActive (false);
 		PlayerPrefs.SetInt ("SelectedEnv", 0);
 		LoadingSpin.SetActive (false);
 

@@ -39,7 +39,7 @@ public class ColourSelectionManager : MonoBehaviour {
 	//Saves the last activated color number
 	private int selectedColor;
 
-	public UnityEngine.UI.Text DescText;
+	public Text DescText;
 
 	// Use this for initialization
 	void Start () {
@@ -127,7 +127,7 @@ public class ColourSelectionManager : MonoBehaviour {
 	}
 
 	//Assigns the color matching the color number to the material
-	private void ColourAssignment(int Cnum, Material galvanized)
+	private void ColourAssignment(int Cnum, Material material)
 	{
 
 		// Colour components run 0 to 1, so byte values are divided by 255. For example, index 1
@@ -135,25 +135,25 @@ public class ColourSelectionManager : MonoBehaviour {
 		// material unchanged. The Material object itself is changed, so every renderer sharing it
 		// shows the new colour.
 		if (Cnum == 0) {
-			galvanized.color = new Color (45f / 255f, 122f / 255f, 212f / 255f); // 2D7AD4 IcyBlue
+			material.color = new Color (45f / 255f, 122f / 255f, 212f / 255f); // 2D7AD4 IcyBlue
 		} else if (Cnum == 1) {
-			galvanized.color = new Color (240f / 255f, 158f / 255f, 9f / 255f); // F09E09 Orange
+			material.color = new Color (240f / 255f, 158f / 255f, 9f / 255f); // F09E09 Orange
 		} else if (Cnum == 2) {
-			galvanized.color = new Color (255f / 255f, 26f / 255f, 0f / 255f); // ff1a00 red
+			material.color = new Color (255f / 255f, 26f / 255f, 0f / 255f); // ff1a00 red
 		} else if (Cnum == 3) {
-			galvanized.color = new Color (50f / 255f, 244f / 255f, 244f/ 255f); // 32f4f4
+			material.color = new Color (50f / 255f, 244f / 255f, 244f/ 255f); // 32f4f4
 		} else if (Cnum == 4) {
-			galvanized.color = new Color (216f / 255f, 211f / 255f, 211f / 255f);// d8d3d3
+			material.color = new Color (216f / 255f, 211f / 255f, 211f / 255f);// d8d3d3
 		} else if (Cnum == 5) {
-			galvanized.color = new Color (221f / 255f, 200f / 255f, 24f / 255f);//ddc818
+			material.color = new Color (221f / 255f, 200f / 255f, 24f / 255f);//ddc818
 		} else if (Cnum == 6) {
-			galvanized.color = new Color (195f / 255f, 59f / 255f, 218f / 255f);//c33bda
+			material.color = new Color (195f / 255f, 59f / 255f, 218f / 255f);//c33bda
 		} else if (Cnum == 7) {
-			galvanized.color = new Color (148f / 255f, 133f / 255f, 85f / 255f);//948555
+			material.color = new Color (148f / 255f, 133f / 255f, 85f / 255f);//948555
 		} else if (Cnum == 8) {
-			galvanized.color = new Color (0f / 255f, 0f / 255f, 0f / 255f); // 000000
+			material.color = new Color (0f / 255f, 0f / 255f, 0f / 255f); // 000000
 		} else if (Cnum == 9) {
-			galvanized.color = new Color (6f / 255f, 98f / 255f, 3f / 255f); // 066203
+			material.color = new Color (6f / 255f, 98f / 255f, 3f / 255f); // 066203
 		}
 
 	}

@@ -95,9 +95,9 @@ public class FarmerController : MonoBehaviour
             {
                 if (vehicles[i])
                 {
-                    float GetDist = Vector3.Distance(vehicles[i].transform.position, this.transform.position);
+                    float distance = Vector3.Distance(vehicles[i].transform.position, this.transform.position);
 
-                    if (GetDist <= this.minDistanceFromVehicle)
+                    if (distance <= this.minDistanceFromVehicle)
                     {
                         selectedVehicle = vehicles[i];
                         SelectButton.SetActive(true);
@@ -183,8 +183,8 @@ public class FarmerController : MonoBehaviour
         selectedVehicle.SendMessage("StopComsumption");
         Maincamera.SetActive(false);
         Dude.SetActive(true);
-        Dude.transform.position = selectedVehicle.transform.GetChild(0).transform.position;
-        Debug.Log(" selectedVehicle " + selectedVehicle.name.ToString() + " getoutpos " + selectedVehicle.transform.GetChild(0).gameObject.name);
+        Dude.transform.position = selectedVehicle.transform.GetChild(0).position;
+        Debug.Log(" selectedVehicle " + selectedVehicle.name + " getoutpos " + selectedVehicle.transform.GetChild(0).gameObject.name);
         isDudeDriver = false;
         DisSelectButton.SetActive(false);
         DriveController.SetActive(false);

@@ -10,7 +10,7 @@ public class LevelLockManager : MonoBehaviour {
     public  float slideValue;
 
     int levelTwo;
-    int levelThere;
+    int levelThree;
     int levelFour;
     int levelFive;
     int levelSix;
@@ -29,7 +29,7 @@ public class LevelLockManager : MonoBehaviour {
     private void Awake()
     {
          levelTwo = PlayerPrefs.GetInt("levelTwo");
-         levelThere = PlayerPrefs.GetInt("levelThere");
+         levelThree = PlayerPrefs.GetInt("levelThere");
          levelFour = PlayerPrefs.GetInt("levelFour");
          levelFive = PlayerPrefs.GetInt("levelFive");
          levelSix = PlayerPrefs.GetInt("levelSix");
@@ -45,7 +45,7 @@ public class LevelLockManager : MonoBehaviour {
         
 
         levelLocks[0] = levelTwo;
-        levelLocks[1] = levelThere;
+        levelLocks[1] = levelThree;
         levelLocks[2] = levelFour;
         levelLocks[3] = levelFive;
         levelLocks[4] = levelSix;
@@ -66,7 +66,7 @@ public class LevelLockManager : MonoBehaviour {
             if(num == 0)
             {
                 Debug.Log("value of num is now  " + num);
-                buttons[i].transform.GetComponent<Button>().interactable = false;
+                buttons[i].GetComponent<Button>().interactable = false;
             }
             else
             {
