@@ -1,7 +1,5 @@
 using UnityEngine.UI;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.Rendering;
 
 /// <summary>
 /// Lets the player buy the first locked environment with saved coins and pick an environment before
