@@ -45,16 +45,16 @@ public class BusSelection : MonoBehaviour {
 
 
 		// A missing key reads as 0, the first vehicle. A stored value outside 0 to Vehicles.Length
-		// - 1 makes ResetBuss throw.
+		// - 1 makes ShowSelectedVehicle throw.
 		vehicleIndex = PlayerPrefs.GetInt("SelectedVehicle");
-		ResetBuss ();
+		ShowSelectedVehicle ();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// The display is rebuilt every frame, so lock state and placement are re-applied even when
 		// changed from elsewhere.
-		ResetBuss ();
+		ShowSelectedVehicle ();
 	}
 
 	public void NextVehicle()
@@ -62,7 +62,7 @@ public class BusSelection : MonoBehaviour {
 		// Browsing stops at either end and never wraps around.
 		if (vehicleIndex < Vehicles.Length - 1) {
 			vehicleIndex = vehicleIndex + 1;
-			ResetBuss();
+			ShowSelectedVehicle();
 		}
 	}
 
@@ -70,7 +70,7 @@ public class BusSelection : MonoBehaviour {
 	{
 		if (vehicleIndex > 0) {
 			vehicleIndex = vehicleIndex - 1;
-			ResetBuss();
+			ShowSelectedVehicle();
 		}
 	}
 
@@ -84,7 +84,7 @@ public class BusSelection : MonoBehaviour {
 	public void SelectBus(){
 		GameSounds.SendMessage("ButtonClick");
 		
-		ResetBuss ();
+		ShowSelectedVehicle ();
 	}
     
 	public void PlayClick()
@@ -112,7 +112,7 @@ public class BusSelection : MonoBehaviour {
  		gameObject.SetActive(false);
 	}
 
-	private void ResetBuss()
+	private void ShowSelectedVehicle()
 	{
 		for (int i = 0; i < Vehicles.Length; i++) {
 			if(i == vehicleIndex){

@@ -26,7 +26,7 @@ public class RandomCardTier
 			// array throws.
 			int indexOfProduct = UnityEngine.Random.Range (0, this.ProductIds.Length);
 			int productId = this.ProductIds [indexOfProduct];
-			ProductInfo productInfo = GameObject.FindObjectOfType<ProductsPurchaseHandler> ().GetComponent<ProductsPurchaseHandler>().Products[productId];
+			ProductInfo productInfo = GameObject.FindObjectOfType<ProductsPurchaseHandler> ().Products[productId];
 			productInfo.UpdatePurchase ();
 			infoToReturn = "恭喜你，你得到了" + productInfo.ProductName;
 		}
@@ -38,10 +38,10 @@ public class RandomCardTier
 			infoToReturn = "恭喜你，你得到了" + coinsCount + "金币";
 		}
 		if (giftIndex == 2) {
-			int indexOfDimonds = UnityEngine.Random.Range (0, this.Diamonds.Length);
-			int dimondsCount = this.Diamonds [indexOfDimonds];
-			PlayerPrefs.SetInt ("TotalDiamonds", PlayerPrefs.GetInt ("TotalDiamonds") + dimondsCount);
-			infoToReturn = "恭喜你，你得到了" + dimondsCount + "钻石";
+			int indexOfDiamonds = UnityEngine.Random.Range (0, this.Diamonds.Length);
+			int diamondsCount = this.Diamonds [indexOfDiamonds];
+			PlayerPrefs.SetInt ("TotalDiamonds", PlayerPrefs.GetInt ("TotalDiamonds") + diamondsCount);
+			infoToReturn = "恭喜你，你得到了" + diamondsCount + "钻石";
 		}
 		Debug.Log (infoToReturn);
 		return infoToReturn;
